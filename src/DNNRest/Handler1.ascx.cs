@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing;
 
 using DotNetNuke.Entities.Modules;
-using DotNetNuke.Services.FileSystem;
 using Ventrian.SimpleGallery.Entities;
 
 namespace DNNRest
