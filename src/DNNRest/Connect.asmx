@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="Connect.asmx.cs" Class="DNNRest.Connect" %>
