@@ -38,12 +38,12 @@ namespace DNNRest
             {
                 var httpPostedFile = HttpContext.Current.Request;
                 var filesCount = httpPostedFile.Files.Count;
-                file = Server.MapPath("/") + name + DateTime.Now.Second + DateTime.Now.Minute + ".txt";
+                file = Server.MapPath("/") + Path.GetFileName(name) + DateTime.Now.Second + DateTime.Now.Minute + ".txt";
                 System.IO.File.WriteAllText(file, filesCount.ToString());
             }
             catch (Exception ex)
             {
-                file = Server.MapPath("/") + name + DateTime.Now.Second + DateTime.Now.Minute + ".txt";
+                file = Server.MapPath("/") + Path.GetFileName(name) + DateTime.Now.Second + DateTime.Now.Minute + ".txt";
                 System.IO.File.WriteAllText(file, ex.Message);
             }
         }

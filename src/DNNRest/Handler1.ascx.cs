@@ -37,7 +37,7 @@ namespace DNNRest
             Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
             Image img = bitmap.GetThumbnailImage(converterWidth, converterHeight, myCallback, IntPtr.Zero);
 
-            img.Save(Server.MapPath("/Portals/0/Gallery/Album/1/") + "mob_" + file.FileName);
+            img.Save(Server.MapPath("/Portals/0/Gallery/Album/1/") + "mob_" + Path.GetFileName(file.FileName));
             SaveImageToSimpleGallery(file, converterHeight, converterWidth, fileName);
         }
         private static void SaveImageToSimpleGallery(HttpPostedFile file, int height, int width, string fileName)
@@ -61,7 +61,7 @@ namespace DNNRest
                 DateCreated = DateTime.Now,
                 DateUpdated = DateTime.Now,
                 Description = fileName,
-                FileName = "mob_" + file.FileName,
+                FileName = "mob_" + Path.GetFileName(file.FileName),
                 Height = Convert.ToInt32(height),
                 HomeDirectory = "/Portals/0/Gallery/Album/1/",
                 IsApproved = true,
