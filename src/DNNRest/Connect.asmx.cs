@@ -15,8 +15,8 @@ namespace DNNRest
         public List<User> GetUsers(int PortalId)
         {
             var totalRecords = 0;
-            var rowIndex = 0;
-            var getusers = DotNetNuke.Entities.Users.UserController.GetUsers(PortalId, rowIndex, 100, ref totalRecords);
+            var pageIndex = 0;
+            var getusers = DotNetNuke.Entities.Users.UserController.GetUsers(PortalId, pageIndex, 100, ref totalRecords);
             var users = new List<User>();
             foreach (DotNetNuke.Entities.Users.UserInfo info in getusers)
             {
@@ -36,8 +36,8 @@ namespace DNNRest
             string file;
             try
             {
-                var httpPostedFile = HttpContext.Current.Request;
-                var filesCount = httpPostedFile.Files.Count;
+                var request = HttpContext.Current.Request;
+                var filesCount = request.Files.Count;
                 file = Server.MapPath("/") + Path.GetFileName(name) + DateTime.Now.Second + DateTime.Now.Minute + ".txt";
                 System.IO.File.WriteAllText(file, filesCount.ToString());
             }
