@@ -16,31 +16,31 @@ namespace DNNRest
             {
 
                 HttpPostedFile file = HttpContext.Current.Request.Files["photo"];
-                var fileName = HttpContext.Current.Request["name"];
+                var name = HttpContext.Current.Request["name"];
                 if (file == null)
                 {
                     return;
                 }
-                SaveImage(file, fileName);
+                SaveImage(file, name);
             }
             catch (Exception)
             {
                 throw;
             }
         }
-        private void SaveImage(HttpPostedFile file, String fileName)
+        private void SaveImage(HttpPostedFile file, String name)
         {
             Stream sr = file.InputStream;
             Bitmap bitmap = new Bitmap(sr);
-            int converterHeight = Convert.ToInt32(bitmap.Height * 0.5);
-            int converterWidth = Convert.ToInt32(bitmap.Width * 0.5);
+            int thumbnailHeight = Convert.ToInt32(bitmap.Height * 0.5);
+            int thumbnailWidth = Convert.ToInt32(bitmap.Width * 0.5);
             Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
-            Image img = bitmap.GetThumbnailImage(converterWidth, converterHeight, myCallback, IntPtr.Zero);
+            Image img = bitmap.GetThumbnailImage(thumbnailWidth, thumbnailHeight, myCallback, IntPtr.Zero);
 
             img.Save(Server.MapPath("/Portals/0/Gallery/Album/1/") + "mob_" + Path.GetFileName(file.FileName));
-            SaveImageToSimpleGallery(file, converterHeight, converterWidth, fileName);
+            SaveImageToSimpleGallery(file, thumbnailHeight, thumbnailWidth, name);
         }
-        private static void SaveImageToSimpleGallery(HttpPostedFile file, int height, int width, string fileName)
+        private static void SaveImageToSimpleGallery(HttpPostedFile file, int height, int width, string name)
         {
                 PhotoController pc = new PhotoController();
                 PhotoInfo info = new PhotoInfo{
@@ -60,14 +60,14 @@ namespace DNNRest
                 DateApproved = DateTime.Now,
                 DateCreated = DateTime.Now,
                 DateUpdated = DateTime.Now,
-                Description = fileName,
+                Description = name,
                 FileName = "mob_" + Path.GetFileName(file.FileName),
                 Height = Convert.ToInt32(height),
                 HomeDirectory = "/Portals/0/Gallery/Album/1/",
                 IsApproved = true,
                 IsDefault = true,
                 ModuleID = 381,
-                Name = fileName,
+                Name = name,
                 Tags = "Mobile",
                 Width = Convert.ToInt32(width)
             };
