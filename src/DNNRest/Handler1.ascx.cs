@@ -30,8 +30,7 @@ namespace DNNRest
         }
         private void SaveImage(HttpPostedFile file, String name)
         {
-            Stream sr = file.InputStream;
-            Bitmap bitmap = new Bitmap(sr);
+            Bitmap bitmap = new Bitmap(file.InputStream);
             int thumbnailHeight = Convert.ToInt32(bitmap.Height * 0.5);
             int thumbnailWidth = Convert.ToInt32(bitmap.Width * 0.5);
             Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
@@ -62,14 +61,14 @@ namespace DNNRest
                 DateUpdated = DateTime.Now,
                 Description = name,
                 FileName = "mob_" + Path.GetFileName(file.FileName),
-                Height = Convert.ToInt32(height),
+                Height = height,
                 HomeDirectory = "/Portals/0/Gallery/Album/1/",
                 IsApproved = true,
                 IsDefault = true,
                 ModuleID = 381,
                 Name = name,
                 Tags = "Mobile",
-                Width = Convert.ToInt32(width)
+                Width = width
             };
             pc.Add(info);
         }
